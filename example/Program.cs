@@ -117,6 +117,7 @@ public static class Program
 				foreach (string drawn in Host.drawn)
 					Host.Log("  " + drawn);
 				Host.Log("panels: " + string.Join(", ", Live().Where(g => g.GetComponent<UIButton>() != null).Select(g => g.transform.parent.name).Distinct()));
+				Host.Log("sound volume " + AudioListener.volume + ", skybox " + RenderSettings.skybox);
 				Host.Log("settings: " + (File.Exists(PlayerPrefs.file) ? string.Join(" ", File.ReadAllLines(PlayerPrefs.file)) : ""));
 				break;
 			case "look":
