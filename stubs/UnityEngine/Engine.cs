@@ -115,11 +115,6 @@ namespace UnityEngine
 		{
 			File.WriteAllLines(file, Values.Select(p => p.Key + "=" + p.Value));
 		}
-
-		public static void DeleteAll()
-		{
-			values = new Dictionary<string, string>();
-		}
 	}
 
 	public static class Debug
