@@ -104,8 +104,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// The copy Instantiate makes: fields of every component copied, lists and arrays copied
-		// rather than shared.
+		// The copy Instantiate makes: fields of every component copied, lists copied rather
+		// than shared.
 		internal GameObject Clone(Transform parent)
 		{
 			GameObject g = new GameObject(name);
@@ -123,9 +123,7 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						object value = f.GetValue(c);
-						if (value is Array array)
-							value = array.Clone();
-						else if (value is IList)
+						if (value is IList)
 							value = Activator.CreateInstance(value.GetType(), value);
 						f.SetValue(copy, value);
 					}
