@@ -102,7 +102,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in All())
 				foreach (Component c in g.components.ToArray())
-					if (c.live && !g.destroyed)
+					if (c.live)
 						Send(c, message);
 		}
 
@@ -165,11 +165,6 @@ namespace UnityEngine
 			invokes.RemoveAll(p => p.target.gameObject.destroyed);
 		}
 
-		internal static int SceneIndex(string name)
-		{
-			return scenes.FindIndex(s => s.name == name);
-		}
-
 		internal static void Load(string level, bool additive)
 		{
 			Log((additive ? "loading scene additively: " : "loading scene: ") + level);
@@ -181,7 +176,7 @@ namespace UnityEngine
 		public static void Build(string level)
 		{
 			building = true;
-			scenes[SceneIndex(level)].build();
+			scenes.Find(s => s.name == level).build();
 			building = false;
 			foreach (GameObject root in roots.ToArray())
 				Refresh(root);
