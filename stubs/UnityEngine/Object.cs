@@ -15,10 +15,9 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			bool was = Host.building;
 			Host.building = true;
 			GameObject clone = ((GameObject)original).Clone(null);
-			Host.building = was;
+			Host.building = false;
 			clone.name = original.name + "(Clone)";
 			clone.transform.localPosition = position;
 			clone.transform.localRotation = rotation;
