@@ -357,12 +357,12 @@ public class mainmenu : MonoBehaviour
 			LoadALevel (levelname);
 		}
 
-		// Escape steps back one level: day/night screen to main menu, mode screen to day/night
+		// Escape steps back one level: splash or day/night screen to main menu, mode screen to day/night
 		// screen, control screen to mode screen. Only on the bare main menu does it toggle the
 		// quit panel.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(selection)
+			if(selection || showSplash)
 			{
 				showSplash = false;
 				selection = false;
@@ -370,7 +370,7 @@ public class mainmenu : MonoBehaviour
 				isPlay2= false;
 				ADbutton.SetActive (true);
 				// Stops the pending texOFF call from the play button. Without this, the day/night
-				// screen would reopen after Escape had already left it.
+				// screen would open after Escape had already left the splash.
 				CancelInvoke("texOFF");
 				screen1.SetActive(false);
 			}
@@ -709,6 +709,9 @@ public class mainmenu : MonoBehaviour
 	/// </summary>
 	public void nextScreen3()
 	{
+		// Ignores repeat taps once a load has started, as nextScreen4 does.
+		if(loadingbar)
+			return;
 		if (PlayerPrefs.GetString ("Scene1") == "True") 
 		{
 			if (PlayerPrefs.GetString ("DualMode") == "True") 
