@@ -711,7 +711,9 @@ public class mainmenu : MonoBehaviour
 	{
 		// Ignores repeat taps once a load has started, as nextScreen4 does.
 		if(loadingbar)
+		{
 			return;
+		}
 		if (PlayerPrefs.GetString ("Scene1") == "True") 
 		{
 			if (PlayerPrefs.GetString ("DualMode") == "True") 
