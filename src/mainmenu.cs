@@ -77,17 +77,17 @@ public class mainmenu : MonoBehaviour
 	public Texture Next;
 	public Texture LetsPlay;
 	private Rect BigGameMode;
-	private Rect SamllGameMode;
+	private Rect SmallGameMode;
 	private Rect mode1Rect;
 	private Rect BigSimulationMode;
-	private Rect SamllSimulationMode;
+	private Rect SmallSimulationMode;
 	private Rect mode2Rect;
 	private Rect BigSingleview;
-	private Rect SamllSingleview;
-	private Rect Single;
+	private Rect SmallSingleview;
+	private Rect singleRect;
 	private Rect BigDoubleview;
-	private Rect SamllDoubleview;
-	private Rect Double;
+	private Rect SmallDoubleview;
+	private Rect doubleRect;
 
 	//admob ad
 	AdsManager manager;
@@ -196,17 +196,17 @@ public class mainmenu : MonoBehaviour
 		smallexit = new Rect (Screen.width * 0.690F, Screen.height * 0.48F, (Screen.width * 0.11F), Screen.width * 0.11F * 152 / 152);
 		bigexit = new Rect (Screen.width * 0.690F - Screen.width * 0.005F, Screen.height * 0.48F - Screen.width * 0.005F, (Screen.width * 0.12F), Screen.width * 0.12F * 152 / 152);
 
-		SamllGameMode = new Rect(Screen.width * 0.21F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
+		SmallGameMode = new Rect(Screen.width * 0.21F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
 		BigGameMode = new Rect(Screen.width * 0.21F - Screen.width * 0.005F, Screen.height * 0.15F - Screen.width * 0.005F, Screen.width * 0.26F, Screen.width * 0.26F * 241 / 277);
 
-		SamllSimulationMode = new Rect(Screen.width * 0.56F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
+		SmallSimulationMode = new Rect(Screen.width * 0.56F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
 		BigSimulationMode = new Rect(Screen.width * 0.56F - Screen.width * 0.005F, Screen.height * 0.15F - Screen.width * 0.005F, Screen.width * 0.26F, Screen.width * 0.26F * 241 / 277);
 
-		SamllDoubleview = new Rect(Screen.width * 0.21F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
+		SmallDoubleview = new Rect(Screen.width * 0.21F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
 		BigDoubleview = new Rect(Screen.width * 0.21F - Screen.width * 0.005F, Screen.height * 0.15F - Screen.width * 0.005F, Screen.width * 0.26F, Screen.width * 0.26F * 241 / 277);
 		
 
-		SamllSingleview = new Rect(Screen.width * 0.56F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
+		SmallSingleview = new Rect(Screen.width * 0.56F, Screen.height * 0.15F, Screen.width * 0.25F, Screen.width * 0.25F * 241 / 277);
 		BigSingleview = new Rect(Screen.width * 0.56F - Screen.width * 0.005F, Screen.height * 0.15F - Screen.width * 0.005F, Screen.width * 0.26F, Screen.width * 0.26F * 241 / 277);
 
 		
@@ -896,25 +896,25 @@ public class mainmenu : MonoBehaviour
 
 		//SPLASH CONTROL AND MODE
 
-		mode1Rect = SamllGameMode;
-		if(SamllGameMode.Contains(Event.current.mousePosition))
+		mode1Rect = SmallGameMode;
+		if(SmallGameMode.Contains(Event.current.mousePosition))
 		{
 			mode1Rect = BigGameMode;
 		}
-		mode2Rect = SamllSimulationMode;
-		if(SamllSimulationMode.Contains(Event.current.mousePosition))
+		mode2Rect = SmallSimulationMode;
+		if(SmallSimulationMode.Contains(Event.current.mousePosition))
 		{
 			mode2Rect = BigSimulationMode;
 		}
-		Single = SamllSingleview;
-		if(SamllSingleview.Contains(Event.current.mousePosition))
+		singleRect = SmallSingleview;
+		if(SmallSingleview.Contains(Event.current.mousePosition))
 		{
-			Single = BigSingleview;
+			singleRect = BigSingleview;
 		}
-		Double = SamllDoubleview;
-		if(SamllDoubleview.Contains(Event.current.mousePosition))
+		doubleRect = SmallDoubleview;
+		if(SmallDoubleview.Contains(Event.current.mousePosition))
 		{
-			Double = BigDoubleview;
+			doubleRect = BigDoubleview;
 		}
 
 
