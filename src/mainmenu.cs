@@ -837,7 +837,6 @@ public class mainmenu : MonoBehaviour
 	{
 		
 		GUI.skin = skin;
-		GUI.skin = skin;
 		
 		// Hover enlargement is chosen again on each GUI event from the current pointer position.
 		// On touch screens, that is the last touch point.
@@ -1028,7 +1027,7 @@ public class mainmenu : MonoBehaviour
 				}
 
 
-				if(GUI.Button(new Rect(exit), "", skin.customStyles[31])) 
+				if(GUI.Button(exit, "", skin.customStyles[31])) 
 				{
 
 					isQuit = true;
@@ -1041,13 +1040,13 @@ public class mainmenu : MonoBehaviour
 
 				
 				//FOLLOW_US_Button
-				if(GUI.Button(new Rect(MoreRect),"",skin.customStyles[16]))
+				if(GUI.Button(MoreRect,"",skin.customStyles[16]))
 				{
 					Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
 				}
 				
 				//Share_Button
-				if(GUI.Button(new Rect(ShareRect),"",skin.customStyles[17]))
+				if(GUI.Button(ShareRect,"",skin.customStyles[17]))
 				{
 					SocialNetworks.ShareURL("VR Crazy Roller Coaster Simulator: " , "https://play.google.com/store/apps/details?id=com.samplestudio.crazy.rollercoaster.simulator");
 				}
