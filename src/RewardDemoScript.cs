@@ -35,8 +35,8 @@ public class RewardDemoScript : MonoBehaviour {
         {
             VRSetup.SetActive(true);
         }
-        // Revive reward: sets the shared itemscollision.MAX_HEALTH to 1000.
-        itemscollision.MAX_HEALTH = 1000f;
+        // Revive reward: the shared itemscollision.MAX_HEALTH goes back to full health.
+        itemscollision.MAX_HEALTH = itemscollision.INITIAL_HEALTH;
         prefernces.instance.envOn();
     }
 

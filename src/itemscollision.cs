@@ -75,7 +75,7 @@ public class itemscollision : MonoBehaviour {
 		
 		counter = 0;
 		currentHealth = 102.0f;
-		MAX_HEALTH = 1000.0f;
+		MAX_HEALTH = INITIAL_HEALTH;
 	}
 	
 	// Update is called once per frame
@@ -149,7 +149,7 @@ public class itemscollision : MonoBehaviour {
 			if(MAX_HEALTH <= 965f)
 				MAX_HEALTH += 35f;
 			else
-				MAX_HEALTH = 1000f;
+				MAX_HEALTH = INITIAL_HEALTH;
 		}
 		
 		if(other.gameObject.tag == "Avoid")
@@ -251,12 +251,12 @@ public class itemscollision : MonoBehaviour {
 			{
 				// With btnHealthWidth 239 (screen height 720), full health gives 239 / 1.23 ≈ 194
 				// px and 500 health about 97 px.
-				newBarWidth   = (MAX_HEALTH / 1000f) * btnHealthWidth / (1.23f);
+				newBarWidth   = (MAX_HEALTH / INITIAL_HEALTH) * btnHealthWidth / (1.23f);
 			}
 			else
 			{
 				currentHealth = MAX_HEALTH;
-				newBarWidth   = (MAX_HEALTH / 1000f) * btnHealthWidth / (1.23f);
+				newBarWidth   = (MAX_HEALTH / INITIAL_HEALTH) * btnHealthWidth / (1.23f);
 			}
 			
 			
