@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Jobs 1-11: the splash and the main menu with its choice screens.
+// The splash and the main menu with its choice screens.
 public class MenuTests
 {
 	static readonly string[] toScreen1 = { "editor on", "wait 6.1", "click 281 429", "wait 5.1" };

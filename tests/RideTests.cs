@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Jobs 12-26: the ride scene, reached from the menu's choices.
+// The ride scene, reached from the menu's choices.
 public class RideTests
 {
 	static string Dual(params string[] then)
